@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Xunit;
 
@@ -21,6 +22,17 @@ namespace WebApplication3.Tests
 
             var missing = await client.GetStringAsync("/no/such/page");
             Assert.Contains("nothing at this address", missing);
+        }
+
+        [Fact]
+        public async Task ErrorPageShowsOutsideDevelopment()
+        {
+            using var factory = new WebApplicationFactory<Program>()
+                .WithWebHostBuilder(builder => builder.UseEnvironment("Production"));
+            var client = factory.CreateClient();
+
+            var page = await client.GetStringAsync("/Error");
+            Assert.Contains("An error occurred", page);
         }
     }
 }
