@@ -88,7 +88,7 @@ namespace WebApplication3.Pages
             /// <summary>
             /// A single static instance gives new figures each time GetData runs.
             /// </summary>
-            static Random rnd = new Random();
+            static Random rnd = Random.Shared;
 
             static string[] categories = "Beverages,Condiments,Confections,Dairy Products,Grains/Cereals,Meat/Poultry,Produce,Seafood".Split(',');
             /// <summary>
