@@ -29,7 +29,7 @@ namespace WebApplication3.Pages
             builder.AddAttribute(4, "Class", "chart");
             // OnInitialized fills Data before the first render, so the tree map receives the list
             // from the start.
-            builder.AddAttribute(5, "ItemsSource", (object)Data);
+            builder.AddAttribute(5, "ItemsSource", Data);
             builder.AddAttribute(6, "Binding", "Sales");
             builder.AddAttribute(7, "BindingName", "Category");
             // Top-level items keep Sales at 0; only the subcategories under Items get figures.
